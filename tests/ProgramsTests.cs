@@ -13,6 +13,8 @@ public class ProgramsTests
 		"",
 	};
 
+	const string ReaderHeading = "Ejemplo de lectura de un archivo secuencial\r\n\n";
+
 	readonly string folder = Directory.CreateTempSubdirectory().FullName;
 
 	string Run(string program)
@@ -42,5 +44,27 @@ public class ProgramsTests
 		string output = Run("Actividad1D");
 		Assert.Contains("Error: System.IO.IOException", output);
 		Assert.DoesNotContain("3 registros grabados.", output);
+	}
+
+	[Fact]
+	public void ConsoleApplication1_prints_the_file_Actividad1D_wrote()
+	{
+		Run("Actividad1D");
+		Assert.Equal(ReaderHeading + string.Join("\n", Records) + "\n", Run("ConsoleApplication1"));
+	}
+
+	[Fact]
+	public void ConsoleApplication1_without_the_file_prints_only_its_heading()
+	{
+		Assert.Equal(ReaderHeading, Run("ConsoleApplication1"));
+	}
+
+	[Fact]
+	public void ConsoleApplication1_prints_why_the_file_cannot_be_read()
+	{
+		Directory.CreateDirectory(Path.Combine(folder, "CLIENTES.TXT"));
+		string output = Run("ConsoleApplication1");
+		Assert.StartsWith(ReaderHeading, output);
+		Assert.Contains("CLIENTES.TXT", output);
 	}
 }
